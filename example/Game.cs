@@ -52,21 +52,19 @@ public static class Game
             case "MenuScene":
                 return $"{scene} StartText={Lit("StartText")} ExitText={Lit("ExitText")}";
             case "GameScene":
-                return $"{scene} player={Find("player").transform.position} hp={Hp("playerHp")}"
-                    + $" enemy={Find("enemy").transform.position} hp={Hp("enemyHp")}"
+                return $"{scene} player={GameObject.Find("player").transform.position} hp={Hp("playerHp")}"
+                    + $" enemy={GameObject.Find("enemy").transform.position} hp={Hp("enemyHp")}"
                     + $" shots={Count<bullet>()} enemyShots={Count<enemy_bullet>()}";
             default:
                 return scene;
         }
     }
 
-    static GameObject Find(string name) => GameObject.Find(name);
-
     static string Lit(string text) =>
-        Find(text).GetComponent<Renderer>().material.GetColor("_EmissionColor").Equals(Color.clear) ? "unlit" : "lit";
+        GameObject.Find(text).GetComponent<Renderer>().material.GetColor("_EmissionColor").Equals(Color.clear) ? "unlit" : "lit";
 
     static string Hp(string bar) =>
-        Find(bar).GetComponent<Image>().fillAmount.ToString("F2", CultureInfo.InvariantCulture);
+        GameObject.Find(bar).GetComponent<Image>().fillAmount.ToString("F2", CultureInfo.InvariantCulture);
 
     static int Count<T>() => Engine.objects.Count(o => o.GetComponent<T>() != null);
 
