@@ -23,7 +23,7 @@ public class bulletGenerator : MonoBehaviour
                 // One press spawns three bullets from the same point, and the index 0 to 2 picks
                 // each bullet's angle in the spread.
                 for (int num = 0; num < 3; num++) {
-                    GameObject item = Instantiate(bulletPrefab) as GameObject;
+                    GameObject item = Instantiate(bulletPrefab);
                     item.GetComponent<bullet>().Shoot(item, playerPos, num);
                 }
             }

@@ -26,7 +26,7 @@ public class enemy_bulletGenerator : MonoBehaviour
             // Each volley spawns five bullets at the enemy's current position, with the index 0 to
             // 4 passed on.
             for (int num = 0; num < 5; num++) {
-                GameObject item = Instantiate(enemy_bulletPrefab) as GameObject;
+                GameObject item = Instantiate(enemy_bulletPrefab);
                 item.GetComponent<enemy_bullet>().Shoot(item, enemyPos, num);
             }
         }
